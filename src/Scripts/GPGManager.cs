@@ -23,6 +23,7 @@ public class GPGManager : MonoBehaviour {
 
         msm = FindObjectOfType<MySceneManager>();
         ul = FindObjectOfType<UnlockManager>();
+        SignInUser();
     }
 
     public void PostScore(int score, string leaderboard)

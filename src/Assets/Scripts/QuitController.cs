@@ -45,6 +45,11 @@ public class QuitController : MonoBehaviour {
 		}
 	}
 
+	public void Quit(){
+		sndMan.PlayClick();
+		Application.Quit();
+	}
+
 	void MakeQuitMenu(){
 		yq = (GameObject)Instantiate(Resources.Load("YesQuit"));
 		yq.transform.SetParent(canvas.transform, false);

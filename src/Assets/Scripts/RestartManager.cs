@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.Advertisements;
 using UnityEngine.Purchasing;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine.SceneManagement;
@@ -158,6 +157,22 @@ public class RestartManager : MonoBehaviour
         yield return new WaitForSeconds(0.2f);
         LeanTween.scaleX(br, 1.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setDelay(0.4f);
         LeanTween.scaleY(br, 1.0f, 0.2f).setEase(LeanTweenType.easeInOutSine).setDelay(0.4f);
+    }
+
+    //The in-game restart and the pause menu's replay: spends one restart of this game.
+    public void SpendRestart()
+    {
+        if (currentGameAmount > 0)
+        {
+            currentGameAmount--;
+            if (ObscuredPrefs.GetInt("hasBoughtGame") != 1)
+            {
+                restartCount--;
+                ObscuredPrefs.SetInt("restartPref", restartCount);
+            }
+            UpdateRestartCount();
+            FindObjectOfType<LevelManager>().RestartScene();
+        }
     }
 
     public void RewardPlayer()

@@ -99,6 +99,8 @@ public class LevelManager : MonoBehaviour
         }
         cam = FindObjectOfType<Camera>();
         cam.GetComponent<BlurOptimized>().enabled = false;
+        FindObjectOfType<GradientManager>().SetCamera();
+        FindObjectOfType<GradientManager>().SetGradient();
         rc = FindObjectOfType<ResultController>();
         pauCon = FindObjectOfType<PauseController>();
         if (msm.gameMode == 2)
@@ -309,6 +311,14 @@ public class LevelManager : MonoBehaviour
         }
         
         StartCoroutine(MakeControllable(.1f));
+    }
+
+    public void LoadNextHole()
+    {
+        sndMan.PlayClick();
+        ObscuredPrefs.SetInt("currentHolePref", scoreMan.currentHole + 1);
+        var course = SceneManager.GetActiveScene().name.Split('-')[0];
+        SceneManager.LoadScene(course + "-" + (scoreMan.currentHole + 1));
     }
 
     public void StoreBestTime()

@@ -6,7 +6,7 @@ public class MainMenuButton : MonoBehaviour
 
     public void LoadMainMenu()
     {
-        SceneManager.LoadScene("mainmenu");
+        SceneManager.LoadScene("0-main");
     }
 
     public void Pause()

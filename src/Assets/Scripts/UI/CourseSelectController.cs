@@ -211,7 +211,7 @@ public class CourseSelectController : MonoBehaviour {
         blackbg.color = new Color(55, 55, 55, 255) / 255;
     }
 
-    string HundsToString(int t)
+    public static string HundsToString(int t)
     {
         if (t < 6000) //seconds
         {
