@@ -16,9 +16,9 @@ public static class Scenes
     public static void Register()
     {
         // Unity's Script Execution Order: the start-up flag "splash" is read before RestartSetter renames the scene,
-        // and the hole's score is known before the scoreboards and the target read it.
+        // and the hole's number is known before the scoreboards read it.
         Engine.SetExecutionOrder(typeof(MySceneManager), typeof(StartupGPG), typeof(RestartSetter), typeof(RestartManager),
-            typeof(ScoreManager), typeof(ScoreboardController), typeof(ScoreboardTimedController));
+            typeof(ScoreManager), typeof(ScoreboardController), typeof(ScoreboardTimedController), typeof(ScoreboardManager));
 
         Engine.RegisterScene("0-main", MainMenu);
         Engine.RegisterScene("0-modes", Modes);

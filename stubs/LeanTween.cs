@@ -172,15 +172,15 @@ public static class LeanTween
         });
     }
 
-    // Turns by `degrees` about `axis` (as Euler angles, which is all the stand-in's Quaternion keeps).
+    // Turns by `degrees` about `axis` (an axis-aligned one, as the scripts use), from the rotation it had when it started.
     public static LTDescr rotateAround(RectTransform rectTransform, Vector3 axis, float degrees, float time)
     {
-        Vector3 from = Vector3.zero;
+        Quaternion from = Quaternion.identity;
         Vector3 turn = axis.normalized * degrees;
         return Add(new LTDescr(rectTransform.gameObject, time)
         {
-            begin = () => from = rectTransform.rotation.eulerAngles,
-            apply = k => rectTransform.rotation = Quaternion.Euler(Lerp(from, from + turn, k))
+            begin = () => from = rectTransform.rotation,
+            apply = k => rectTransform.rotation = from * Quaternion.Euler(turn * k)
         });
     }
 

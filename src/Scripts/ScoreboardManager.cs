@@ -18,10 +18,11 @@ public class ScoreboardManager : MonoBehaviour {
 		pauCon = FindObjectOfType<PauseController>();
 		sm = FindObjectOfType<ScoreManager>();
 
-		nxB = GameObject.Find("Canvas/Scoreboard/Panel3/nextBtn");
-		okB = GameObject.Find("Canvas/Scoreboard/Panel3/okBtn");
-		coB = GameObject.Find("Canvas/Scoreboard/Panel3/coursesBtn");
-		reB = GameObject.Find("Canvas/Scoreboard/Panel3/restartBtn");
+		panel3 = GameObject.Find("Canvas/Scoreboard/Panel3");
+		nxB = panel3.transform.Find("nextBtn").gameObject;
+		okB = panel3.transform.Find("okBtn").gameObject;
+		coB = panel3.transform.Find("coursesBtn").gameObject;
+		reB = panel3.transform.Find("restartBtn").gameObject;
 		sbIcon = FindObjectOfType<ScoreboardManager>().gameObject;
 
 		okB.SetActive(false);

@@ -156,7 +156,8 @@ namespace UnityEngine
         Impulse = 1,
     }
 
-    // Plain motion: still until given a velocity or a force; then gravity, drag and velocity move it each frame until Sleep.
+    // Plain motion: still until given a velocity or a force; then gravity, drag and velocity move it each frame
+    // until Sleep or a zero velocity puts it at rest (contacts are not detected: the ball rests on its tee).
     public class Rigidbody2D : Component
     {
         Vector2 v;
@@ -173,10 +174,7 @@ namespace UnityEngine
             set
             {
                 v = value;
-                if (value.sqrMagnitude > 0f)
-                {
-                    moving = true;
-                }
+                moving = value.sqrMagnitude > 0f;
             }
         }
 
