@@ -2,6 +2,7 @@
 using System;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -14,6 +15,14 @@ public static class Game
     // A new world, the game started in 0-main and its first frame run.
     public static void Start()
     {
+        // Like Unity's domain reload on entering play mode: the game's static references start empty again.
+        foreach (var field in typeof(MySceneManager).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
+        {
+            if (!field.IsLiteral && !field.IsInitOnly && !field.FieldType.IsValueType && field.FieldType != typeof(string))
+            {
+                field.SetValue(null, null);
+            }
+        }
         Engine.Reset();
         Scenes.Register();
         SceneManager.LoadScene("0-main");
@@ -218,6 +227,10 @@ public static class Game
             else if (c is Camera cam)
             {
                 state += " " + cam.backgroundColor;
+            }
+            else if (c is AudioSource audio)
+            {
+                state += (audio.isPlaying ? " playing" : " stopped") + " volume " + audio.volume.ToString("0.##", Inv);
             }
             else if (c is Rigidbody2D body)
             {
