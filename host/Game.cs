@@ -12,10 +12,17 @@ public static class Game
 {
     static readonly CultureInfo Inv = CultureInfo.InvariantCulture;
 
-    // A new world, the game started in 0-main and its first frame run.
+    // A new world, the game started in 0-main and its first frames run.
     public static void Start()
     {
-        // Like Unity's domain reload on entering play mode: the game's static references start empty again.
+        NewWorld();
+        Open();
+    }
+
+    // An empty world with the scenes registered: what was saved is gone, the game's static references too
+    // (as Unity's domain reload on entering play mode does).
+    public static void NewWorld()
+    {
         foreach (var field in typeof(MySceneManager).Assembly.GetTypes().SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic)))
         {
             if (!field.IsLiteral && !field.IsInitOnly && !field.FieldType.IsValueType && field.FieldType != typeof(string))
@@ -25,6 +32,11 @@ public static class Game
         }
         Engine.Reset();
         Scenes.Register();
+    }
+
+    // The game starts in 0-main.
+    public static void Open()
+    {
         SceneManager.LoadScene("0-main");
         Engine.Step();
         Engine.Step();
