@@ -226,7 +226,8 @@ public static class Scenes
 
     static void Dev()
     {
-        Menu(typeof(RestartSetter), typeof(RestartScene), typeof(OriginalSoundManager));
+        Menu(typeof(RestartSetter), typeof(RestartScene));
+        Go("OriginalSoundManager", null, typeof(OriginalSoundManager));
     }
 
     static void Adverts()

@@ -65,6 +65,7 @@ public class PauseController : MonoBehaviour {
 		
 		muteIcon = Resources.Load<Sprite> ("mute_icon");
 		unmuteIcon = Resources.Load<Sprite> ("unmute_icon");
+		SetMuteIcon ();
 		
 		if (devMode) {		
 			nb = Instantiate(Resources.Load("NextButton")) as GameObject;
