@@ -93,7 +93,7 @@ public class RestartManager : MonoBehaviour
                 //but if NOT in ADVERT SCENE then SET RESTART BUTTON to hide
                 if (sceneName != "0-adverts")
                 {
-                    GameObject.Find("RestartButton").SetActive(false);
+                    GameObject.Find("RestartButton")?.SetActive(false);
                 }else
                 {
                     //Player bought game but IS IN ADVERT SCENE so SET RESTART COUNT & TEXT

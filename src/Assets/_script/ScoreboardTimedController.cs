@@ -165,11 +165,15 @@ public class ScoreboardTimedController : MonoBehaviour {
         liveScoreText.text = timMan.IntHundrethsToString(currentTotalTimeInts);
     }
 
-    // The total of the best hole times.
+    // The total of the best hole times, added up as shown.
     public void AddUpRecordTimes()
     {
-        float total = best1 + best2 + best3 + best4 + best5 + best6 + best7 + best8 + best9;
-        totalBestText.text = timMan.FloatTimeToString(total);
+        int total = 0;
+        foreach (float best in new float[] { best1, best2, best3, best4, best5, best6, best7, best8, best9 })
+        {
+            total += timMan.FloatTimeToHundreths(best);
+        }
+        totalBestText.text = timMan.IntHundrethsToString(total);
     }
 
     public void changePlayedColor(Text timeText, float time, float best)

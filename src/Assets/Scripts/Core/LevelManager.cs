@@ -316,9 +316,9 @@ public class LevelManager : MonoBehaviour
     public void LoadNextHole()
     {
         sndMan.PlayClick();
-        ObscuredPrefs.SetInt("currentHolePref", scoreMan.currentHole + 1);
-        var course = SceneManager.GetActiveScene().name.Split('-')[0];
-        SceneManager.LoadScene(course + "-" + (scoreMan.currentHole + 1));
+        var nextHole = scoreMan.currentHole + 1;
+        ObscuredPrefs.SetInt("currentHolePref", nextHole);
+        SceneManager.LoadScene(SceneManager.GetActiveScene().name.Split('-')[0] + "-" + nextHole);
     }
 
     public void StoreBestTime()
