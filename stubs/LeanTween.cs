@@ -6,7 +6,7 @@ using UnityEngine;
 
 public enum LeanTweenType
 {
-    notUsed, linear, easeOutQuint, easeInOutSine, easeOutBack, easeSpring, easeInOutBounce, once, clamp, pingPong
+    linear, easeOutQuint, easeInOutSine, easeOutBack, easeSpring, easeInOutBounce, once, clamp, pingPong
 }
 
 public class LTDescr

@@ -7,8 +7,6 @@ namespace UnityEngine
     {
         Skybox = 1,
         SolidColor = 2,
-        Depth = 3,
-        Nothing = 4,
     }
 
     public class Camera : Behaviour
@@ -64,12 +62,6 @@ namespace UnityEngine
         public Material(Color color)
         {
             this.color = color;
-        }
-
-        public Material(Material source)
-        {
-            color = source.color;
-            name = source.name;
         }
 
         public void SetColor(string propertyName, Color value)
@@ -153,7 +145,6 @@ namespace UnityEngine
     public enum ForceMode2D
     {
         Force = 0,
-        Impulse = 1,
     }
 
     // Plain motion: still until given a velocity or a force; then gravity, drag and velocity move it each frame

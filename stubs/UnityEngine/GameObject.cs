@@ -13,10 +13,6 @@ namespace UnityEngine
         bool active = true;
         string goName;
 
-        public GameObject() : this("New Game Object")
-        {
-        }
-
         // A RectTransform listed in components replaces the Transform (UI objects).
         public GameObject(string name, params Type[] components)
         {
@@ -107,11 +103,6 @@ namespace UnityEngine
         public T[] GetComponents<T>()
         {
             return components.OfType<T>().ToArray();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return components.FirstOrDefault(type.IsInstanceOfType);
         }
 
         public T AddComponent<T>() where T : Component

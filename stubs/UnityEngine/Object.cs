@@ -40,11 +40,6 @@ namespace UnityEngine
             return !(a == b);
         }
 
-        public static implicit operator bool(Object o)
-        {
-            return o != null;
-        }
-
         public override bool Equals(object other)
         {
             return ReferenceEquals(this, other);
@@ -150,11 +145,6 @@ namespace UnityEngine
         {
             return Cloner.Instantiate(original, position, rotation);
         }
-
-        public static T Instantiate<T>(T original) where T : Object
-        {
-            return (T)Cloner.Instantiate(original, null, null);
-        }
     }
 
     public class Component : Object
@@ -178,20 +168,9 @@ namespace UnityEngine
             set { owner.name = value; }
         }
 
-        public string tag
-        {
-            get { return owner.tag; }
-            set { owner.tag = value; }
-        }
-
         public T GetComponent<T>()
         {
             return owner.GetComponent<T>();
-        }
-
-        public Component GetComponent(Type type)
-        {
-            return owner.GetComponent(type);
         }
     }
 

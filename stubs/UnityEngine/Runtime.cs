@@ -7,7 +7,6 @@ namespace UnityEngine
     {
         static float scale = 1f;
         static double scaledTime;
-        static double realTime;
 
         public static float timeScale
         {
@@ -18,14 +17,11 @@ namespace UnityEngine
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
         public static float time { get { return (float)scaledTime; } }
-        public static float unscaledTime { get { return (float)realTime; } }
-        public static float realtimeSinceStartup { get { return (float)realTime; } }
 
         internal static void Reset()
         {
             scale = 1f;
             scaledTime = 0.0;
-            realTime = 0.0;
             deltaTime = 0f;
             unscaledDeltaTime = 0f;
         }
@@ -35,7 +31,6 @@ namespace UnityEngine
             deltaTime = Engine.FrameTime * scale;
             unscaledDeltaTime = Engine.FrameTime;
             scaledTime += deltaTime;
-            realTime += Engine.FrameTime;
         }
     }
 
@@ -47,16 +42,9 @@ namespace UnityEngine
 
     public enum KeyCode
     {
-        None = 0,
-        Backspace = 8,
-        Tab = 9,
-        Return = 13,
         Escape = 27,
-        Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z,
-        UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        Mouse0 = 323, Mouse1, Mouse2,
+        R = 114,
+        T = 116,
     }
 
     // Set by Engine.Mouse / Engine.Key; down and up flags last for one Step.
@@ -114,15 +102,9 @@ namespace UnityEngine
 
     public enum RuntimePlatform
     {
-        OSXEditor = 0,
         OSXPlayer = 1,
-        WindowsPlayer = 2,
-        WindowsEditor = 7,
         IPhonePlayer = 8,
         Android = 11,
-        LinuxPlayer = 13,
-        LinuxEditor = 16,
-        WebGLPlayer = 17,
     }
 
     public static class Application

@@ -14,11 +14,6 @@ namespace UnityEngine.Events
             listeners.Add(call);
         }
 
-        public void RemoveAllListeners()
-        {
-            listeners.Clear();
-        }
-
         public void Invoke()
         {
             foreach (var call in listeners.ToArray())
@@ -36,14 +31,6 @@ namespace UnityEngine.UI
     public class Graphic : Behaviour
     {
         public Color color = Color.white;
-        Material mat;
-
-        // As in Unity, never null: a default material when none is set.
-        public Material material
-        {
-            get { return mat ?? (mat = new Material()); }
-            set { mat = value; }
-        }
     }
 
     public class Text : Graphic
