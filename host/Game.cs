@@ -95,10 +95,14 @@ public static class Game
                 Frames((int)Math.Ceiling(Num(args[0]) / Engine.FrameTime));
                 break;
             case "click":
-                var button = Object(args[0])?.GetComponent<Button>();
+                var clicked = Object(args[0]);
+                var button = clicked?.GetComponent<Button>();
                 if (button == null)
                 {
-                    Print("no button at " + args[0]);
+                    if (clicked != null)
+                    {
+                        Print("no button at " + args[0]);
+                    }
                     return;
                 }
                 button.onClick.Invoke();

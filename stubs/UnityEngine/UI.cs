@@ -14,11 +14,19 @@ namespace UnityEngine.Events
             listeners.Add(call);
         }
 
+        // An exception in a listener is logged, as Unity does, and the other listeners still run.
         public void Invoke()
         {
             foreach (var call in listeners.ToArray())
             {
-                call();
+                try
+                {
+                    call();
+                }
+                catch (System.Exception e)
+                {
+                    Engine.ReportException(e is System.Reflection.TargetInvocationException t ? t.InnerException : e, "a button's listener");
+                }
             }
         }
     }
