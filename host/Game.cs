@@ -125,7 +125,7 @@ public static class Game
                 Contact(name == "trigger", args);
                 break;
             case "show":
-                Show(args.Length > 0 ? args[0] : null);
+                Show(args.Length > 0 ? string.Join(" ", args) : null);
                 break;
             case "prefs":
                 foreach (var pref in ObscuredPrefs.All.Where(p => args.Length == 0 || p.Key == args[0]).OrderBy(p => p.Key, StringComparer.Ordinal))
