@@ -183,6 +183,8 @@ public class JobTests
             {
                 Play.Run("click Canvas/Scoreboard/Panel3/nextBtn");
                 Assert.Equal("1-" + (hole + 1), Play.Scene);
+                Assert.Equal(hole + 1, ObscuredPrefs.GetInt("currentHolePref"));
+                Assert.Equal(hole + 1, Object.FindObjectOfType<ScoreManager>().currentHole);
             }
         }
         Play.Run("wait 2");

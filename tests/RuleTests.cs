@@ -108,21 +108,6 @@ public class RuleTests
         Assert.Null(Engine.Error);
     }
 
-    [Fact]
-    public void NextHoleLoadsTheFollowingHoleOfTheCourse()
-    {
-        Play.Start();
-        Play.Course("classic", 1);
-        for (int hole = 1; hole <= 2; hole++)
-        {
-            Play.Run("collide Target/disc Player 12", "wait 1.5", "click Canvas/Scoreboard/Panel3/nextBtn");
-        }
-        Assert.Equal("1-3", Play.Scene);
-        Assert.Equal(3, ObscuredPrefs.GetInt("currentHolePref"));
-        Assert.Equal(3, Find<ScoreManager>().currentHole);
-        Assert.Null(Engine.Error);
-    }
-
     [Theory]
     [InlineData(1, 1, "PERFECT!")]
     [InlineData(1, 2, "PAR")]
