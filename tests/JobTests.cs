@@ -207,6 +207,11 @@ public class JobTests
         Play.Run("wait 2");
         var timer = Object.FindObjectOfType<TimeManager>();
         Assert.Equal(2f, timer.levelTime, 1);
+        // Restarting a hole not yet finished keeps a best of the same hole number from another course.
+        ObscuredPrefs.SetFloat("bestTime1Pref", 5f);
+        Play.Run("click Canvas/IngameRestartButton/Clickable");
+        Assert.Equal(5f, ObscuredPrefs.GetFloat("bestTime1Pref"));
+        Assert.False(ObscuredPrefs.HasKey("bestTime1-1Pref"));
         for (int hole = 1; hole <= 9; hole++)
         {
             Play.Run("wait 1", "collide Target/disc Player 12", "wait 1.5");

@@ -24,6 +24,7 @@ public class SoundManager : MonoBehaviour
             			instance = this;
 						} else if (instance != this) {
 								Destroy (gameObject);
+								return;
 						}
 						DontDestroyOnLoad (gameObject);
 

@@ -24,6 +24,7 @@ public class OriginalSoundManager : MonoBehaviour {
 			instance = this;
 		} else if (instance != this) {
 			Destroy (gameObject);
+			return;
 		}
 		
 		DontDestroyOnLoad(gameObject);

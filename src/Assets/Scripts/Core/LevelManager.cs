@@ -428,7 +428,7 @@ public class LevelManager : MonoBehaviour
         
         var indBest = ObscuredPrefs.GetFloat(indPref);
         var currentBest = ObscuredPrefs.GetFloat(pref);
-        if (indBest < currentBest)
+        if (ObscuredPrefs.HasKey(indPref) && indBest < currentBest)
         {
             ObscuredPrefs.SetFloat(pref, indBest);
             ObscuredPrefs.SetFloat(indPref, indBest);
