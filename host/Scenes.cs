@@ -163,7 +163,7 @@ public static class Scenes
         Go("disc", null, typeof(CircleCollider2D)).transform.position = new Vector3(12, -6, 0);
         Go("StartBox", null, typeof(BoxCollider2D)).transform.position = new Vector3(-12, -6, 0);
         Go("MenuBallController", null, typeof(MenuBallController));
-        UnityEngine.Camera.main.gameObject.AddComponent<PerlinShake>();
+        Camera.main.gameObject.AddComponent<PerlinShake>();
     }
 
     static void Modes()
@@ -249,9 +249,8 @@ public static class Scenes
         Ui("SplashSprite", Ui("Splash", canvas), typeof(Image));
         foreach (var piece in new[] { "Theme", "Pattern", "Ball", "Trail", "Splash" })
         {
-            string p = piece;
-            Button(p + "Up", canvas, () => typeof(ThemeController).GetMethod("Increase" + p).Invoke(Find<ThemeController>(), null));
-            Button(p + "Down", canvas, () => typeof(ThemeController).GetMethod("Decrease" + p).Invoke(Find<ThemeController>(), null));
+            Button(piece + "Up", canvas, () => typeof(ThemeController).GetMethod("Increase" + piece).Invoke(Find<ThemeController>(), null));
+            Button(piece + "Down", canvas, () => typeof(ThemeController).GetMethod("Decrease" + piece).Invoke(Find<ThemeController>(), null));
         }
     }
 

@@ -83,8 +83,8 @@ public class PlayerController : MonoBehaviour {
 		trail.SetColor("_Color", tm.currentTrail);
 
 		debrisParticle = Resources.Load("DebrisParticle") as GameObject;
-		ParticleSystem lightTrailPart = debrisParticle.GetComponent<ParticleSystem>();
-		lightTrailPart.startColor = tm.currentSplash;
+		ParticleSystem debrisPart = debrisParticle.GetComponent<ParticleSystem>();
+		debrisPart.startColor = tm.currentSplash;
 
 		killParticle = Resources.Load("KillParticle") as GameObject;
 		ParticleSystem pSys = killParticle.GetComponent<ParticleSystem>();
