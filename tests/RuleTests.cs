@@ -1,4 +1,4 @@
-// The rules the player's jobs rest on, one test per rule group.
+// The game's rules behind what a player does, one test per rule group.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// One test for each job the game offers (shared/JOBS.md), played through the host's scenes.
+// One test for each thing a player does in the game, played through the host's scenes.
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
 using UnityEngine;
@@ -6,7 +6,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.UI;
 using Xunit;
 
-public class JobTests
+public class PlayerTests
 {
     static Color Background(string path)
     {
