@@ -33,13 +33,17 @@ public class PlayerTests
     [Fact]
     public void MainMenu()
     {
+        Play.Start("wait 3", "trigger ball0 StartBox", "frames 1", "wait 1");
+        var once = GameObject.Find("ball0").GetComponent<Rigidbody2D>().velocity;
         Play.Start("wait 3");
         var ball = GameObject.Find("ball0");
-        Assert.NotNull(GameObject.Find("ball1"));
+        Assert.NotNull(GameObject.Find("ball2"));
         Assert.StartsWith("patterns/", ball.GetComponent<SpriteRenderer>().sprite.name);
 
-        Play.Run("trigger ball0 StartBox", "wait 1");
+        // Reaching the start box again before its shot, a ball is still shot once.
+        Play.Run("trigger ball0 StartBox", "trigger ball0 StartBox", "wait 1");
         Assert.True(ball.GetComponent<Rigidbody2D>().velocity.magnitude > 0);
+        Assert.Equal(once, ball.GetComponent<Rigidbody2D>().velocity);
 
         var camera = Camera.main.transform.position;
         var other = GameObject.Find("ball1").GetComponent<Rigidbody2D>();
@@ -159,6 +163,12 @@ public class PlayerTests
         Assert.Equal(1, ObscuredPrefs.GetInt("score1Pref"));
         Play.Run("wait 2");
         Assert.Equal(1, Play.Logged("sound ana_respawn"));
+        // A press released on the next frame draws no new line, so it shoots nothing.
+        Engine.Mouse(new Vector3(600, 400), true, true, false);
+        Play.Run("frames 1");
+        Engine.Mouse(new Vector3(600, 400), false, false, true);
+        Play.Run("frames 1");
+        Assert.Equal("1", Play.Text("Canvas/ShotsUI"));
 
         Play.Run("collide Player spikes", "collide Player ground 15");
         Play.Shot();

@@ -18,6 +18,7 @@ public class GPGManager : MonoBehaviour {
         else if (instance != this)
         {
             Destroy(gameObject);
+            return;
         }
         DontDestroyOnLoad(gameObject);
 

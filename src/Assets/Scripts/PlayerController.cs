@@ -183,6 +183,7 @@ public class PlayerController : MonoBehaviour {
 
 				start = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 				start.z = -3;
+				shot = Vector3.zero;
 				createLine();
 
 			} else if(Input.GetMouseButton(0) && line != null) {

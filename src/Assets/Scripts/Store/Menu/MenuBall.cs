@@ -121,10 +121,10 @@ public class MenuBall : MonoBehaviour
     {
         if (ballWasShot == false)
         {
+            ballWasShot = true;
             yield return new WaitForSeconds(UnityEngine.Random.Range(.6f, .9f));
             shot = new Vector3(rX, rY, 1f);
             myRigidBody.AddForce(shot * moveSpeed);
-            ballWasShot = true;
         }
     }
 

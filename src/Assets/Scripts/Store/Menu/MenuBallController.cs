@@ -31,7 +31,7 @@ public class MenuBallController : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (t < duration)
+        if (t < 1)
         {
             t = t + Time.deltaTime / duration;
         }
