@@ -73,7 +73,7 @@ public static class Game
         {
             Command(words[0], words.Skip(1).ToArray());
         }
-        catch (FormatException)
+        catch (Exception e) when (e is FormatException || e is OverflowException)
         {
             Print("bad number in: " + line.Trim());
         }

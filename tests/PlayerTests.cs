@@ -28,6 +28,7 @@ public class PlayerTests
         Assert.Equal(1, Play.Logged("signed in"));
         Assert.Single(Object.FindObjectsOfType<MySceneManager>());
         Assert.Null(Engine.Error);
+        Assert.True(Game.Run("frames 99999999999"));
     }
 
     [Fact]
